@@ -124,8 +124,7 @@ namespace C_Regex
 
         private void cmbSystemRegex_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            // The common pattern list gets no items in the code shown here, so this handler
-            // depends on items being added somewhere else first.
+            // The common patterns are the items declared in window2.xaml, each carrying its pattern in Tag.
             ComboBoxItem item = cmbSystemRegex.Items[cmbSystemRegex.SelectedIndex] as ComboBoxItem;
             if (item.Tag != null)
             {
