@@ -26,7 +26,15 @@ namespace C_Regex
                 return;
             }
             string[] extension = Array.ConvertAll(txtExtension.Text.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries), s => s.Trim());
-            ResultList = FileClass.MatchTextFile(extension, "", txtDirectory.Text, false, RegexExpress, OptionValue);
+            try
+            {
+                ResultList = FileClass.MatchTextFile(extension, "", txtDirectory.Text, false, RegexExpress, OptionValue);
+            }
+            catch (ArgumentException exc)
+            {
+                MessageBox.Show(exc.Message, "错误提示");
+                return;
+            }
             DialogResult = true;
         }
     }

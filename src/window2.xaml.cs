@@ -62,8 +62,15 @@ namespace C_Regex
             txtResultString.Foreground = new SolidColorBrush(Color.FromRgb(16, 0, 0));
             txtResultString.FontSize = 12;
             
-            // Regex errors from the pattern are not caught in this handler.
-            documentContent.Text = RC.RegexSingleResult(txtRegexExpress.Text, GetTextBoxTextSource(null), optionValue);
+            // An invalid pattern is told in a MessageBox, as in every handler that runs the pattern.
+            try
+            {
+                documentContent.Text = RC.RegexSingleResult(txtRegexExpress.Text, GetTextBoxTextSource(null), optionValue);
+            }
+            catch (ArgumentException exc)
+            {
+                MessageBox.Show(exc.Message, "错误提示");
+            }
         }
         private void btnRegexAll_Click(object sender, RoutedEventArgs e)
         {
@@ -73,8 +80,15 @@ namespace C_Regex
             }
             ComboBoxItem comboItem = cmbRegexOptions.Items[cmbRegexOptions.SelectedIndex] as ComboBoxItem;
             optionValue = comboItem.Name;
+            try
+            {
            Array   array = RC.RegexAllResult(txtRegexExpress.Text, GetTextBoxTextSource(null), optionValue);
            OutputMatchResult(array);
+            }
+            catch (ArgumentException exc)
+            {
+                MessageBox.Show(exc.Message, "错误提示");
+            }
         }
 
         private void btnIsSuccess_Click(object sender, RoutedEventArgs e)
@@ -85,7 +99,16 @@ namespace C_Regex
             }
             ComboBoxItem comboItem = cmbRegexOptions.Items[cmbRegexOptions.SelectedIndex] as ComboBoxItem;
             optionValue = comboItem.Name;
-            bool result = RC.RegexResultSuccess(txtRegexExpress.Text, GetTextBoxTextSource(null), optionValue);
+            bool result;
+            try
+            {
+                result = RC.RegexResultSuccess(txtRegexExpress.Text, GetTextBoxTextSource(null), optionValue);
+            }
+            catch (ArgumentException exc)
+            {
+                MessageBox.Show(exc.Message, "错误提示");
+                return;
+            }
             TextRange documentContent = new TextRange(txtResultString.Document.ContentStart, txtResultString.Document.ContentEnd);
                        
             if (result)
@@ -208,7 +231,16 @@ namespace C_Regex
             {
                 ComboBoxItem comboItem = cmbRegexOptions.Items[cmbRegexOptions.SelectedIndex] as ComboBoxItem;
                 optionValue = comboItem.Name;
-                string replaceResult = RC.RegexReplaceText(txtRegexExpress.Text, GetTextBoxTextSource(null), optionValue, replaceWindow.txtReplaceText.Text);
+                string replaceResult;
+                try
+                {
+                    replaceResult = RC.RegexReplaceText(txtRegexExpress.Text, GetTextBoxTextSource(null), optionValue, replaceWindow.txtReplaceText.Text);
+                }
+                catch (ArgumentException exc)
+                {
+                    MessageBox.Show(exc.Message, "错误提示");
+                    return;
+                }
                 TextRange documentContent = new TextRange(txtResultString.Document.ContentStart, txtResultString.Document.ContentEnd);
                 txtResultString.Foreground = new SolidColorBrush(Color.FromRgb(16, 16, 16));
                 txtResultString.FontSize = 12;
@@ -276,8 +308,15 @@ namespace C_Regex
             }
             ComboBoxItem comboItem = cmbRegexOptions.Items[cmbRegexOptions.SelectedIndex] as ComboBoxItem;
             optionValue = comboItem.Name;
-            Array array = RC.MatchGroups(txtRegexExpress.Text, GetTextBoxTextSource(null), optionValue);
-            OutputMatchResult(array);
+            try
+            {
+                Array array = RC.MatchGroups(txtRegexExpress.Text, GetTextBoxTextSource(null), optionValue);
+                OutputMatchResult(array);
+            }
+            catch (ArgumentException exc)
+            {
+                MessageBox.Show(exc.Message, "错误提示");
+            }
         }
 
         private void btnFileOperation_Click(object sender, RoutedEventArgs e)
