@@ -44,7 +44,6 @@ namespace C_Regex
             // When nothing matches, Groups still holds one entry per group in the pattern, each
             // unsuccessful with an empty Value, so callers get blank strings, not an empty array.
             GroupCollection groups = regex.Match(intputString).Groups;            
-            string text=groups[0].Value;
            
             // Group 0 is always the whole match, so a pattern with two capturing groups yields
             // three elements.
