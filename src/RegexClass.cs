@@ -19,14 +19,14 @@ namespace C_Regex
         /// 匹配所有符合的结果,返回Sytem.Array类型的数
         /// </summary>
         /// <param name="express"></param>
-        /// <param name="intputString"></param>
+        /// <param name="inputString"></param>
         /// <returns></returns>
-        public System.Array RegexAllResult(string express, string intputString, string optionValue)
+        public System.Array RegexAllResult(string express, string inputString, string optionValue)
         {
             // Matches is lazy; reading Count forces the whole scan, so a pattern with no match
             // gives a zero-length array rather than null.
             regex = new Regex(express, option(optionValue));
-            MatchCollection results = regex.Matches(intputString);
+            MatchCollection results = regex.Matches(inputString);
             Array obj = Array.CreateInstance(typeof(System.Text.RegularExpressions.Match), results.Count);
             results.CopyTo(obj, 0);
             return obj;
@@ -35,15 +35,15 @@ namespace C_Regex
         /// 匹配正则表达式的Group
         /// </summary>
         /// <param name="express"></param>
-        /// <param name="intputString"></param>
+        /// <param name="inputString"></param>
         /// <param name="optionValue"></param>
         /// <returns></returns>
-        public System.Array MatchGroups(string express, string intputString, string optionValue)
+        public System.Array MatchGroups(string express, string inputString, string optionValue)
         {
             regex = new Regex(express, option(optionValue));
             // When nothing matches, Groups still holds one entry per group in the pattern, each
             // unsuccessful with an empty Value, so callers get blank strings, not an empty array.
-            GroupCollection groups = regex.Match(intputString).Groups;            
+            GroupCollection groups = regex.Match(inputString).Groups;            
            
             // Group 0 is always the whole match, so a pattern with two capturing groups yields
             // three elements.
@@ -58,28 +58,28 @@ namespace C_Regex
         /// 匹配只符合正则的第一个匹配值
         /// </summary>
         /// <param name="express"></param>
-        /// <param name="intputString"></param>
+        /// <param name="inputString"></param>
         /// <param name="optionValue"></param>
         /// <returns></returns>
-        public string RegexSingleResult(string express, string intputString, string optionValue)
+        public string RegexSingleResult(string express, string inputString, string optionValue)
         {
             regex = new Regex(express, option(optionValue));
             // Returns an empty string both when nothing matches and when the pattern matches zero
             // characters; the two cases cannot be told apart here.
-            Match singleMatch = regex.Match(intputString);
+            Match singleMatch = regex.Match(inputString);
             return singleMatch.Value;
         }
         /// <summary>
         ///  匹配验证
         /// </summary>
         /// <param name="express"></param>
-        /// <param name="intputString"></param>
+        /// <param name="inputString"></param>
         /// <param name="optionValue"></param>
         /// <returns></returns>
-        public bool RegexResultSuccess(string express, string intputString, string optionValue)
+        public bool RegexResultSuccess(string express, string inputString, string optionValue)
         {
             regex = new Regex(express, option(optionValue));
-            return (regex.Match(intputString)).Success;
+            return (regex.Match(inputString)).Success;
         }
         /// <summary>
         /// 替换正则匹配的结果
@@ -87,14 +87,14 @@ namespace C_Regex
         /// <param name="express"></param>
         /// <param name="inputString"></param>
         /// <param name="optionValue"></param>
-        /// <param name="repalaceText"></param>
+        /// <param name="replaceText"></param>
         /// <returns></returns>
-        public string RegexReplaceText(string express, string inputString, string optionValue, string repalaceText)
+        public string RegexReplaceText(string express, string inputString, string optionValue, string replaceText)
         {
             regex = new Regex(express, option(optionValue));
             // The replacement text may contain substitutions such as $1 or ${name}; a literal
             // dollar sign must be written as $$.
-            return regex.Replace(inputString, repalaceText);
+            return regex.Replace(inputString, replaceText);
         }
         /// <summary>
         /// 设置正则表达式匹配时的遵从方式
