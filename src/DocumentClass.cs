@@ -24,7 +24,7 @@ namespace C_Regex
         /// 读取记事本版的文档说明
         /// </summary>
         /// <returns></returns>
-        public string ReadRegexDocument1()
+        public string ReadRegexDocument()
         {
             // A missing file returns a placeholder message rather than null, unlike ReadRegexInfo.
             string path = "RegexExpress.txt";

@@ -20,7 +20,7 @@ namespace C_Regex
             {
                 tabText.IsSelected = true;
             }
-            txtDocument.Text = dc.ReadRegexDocument1();
+            txtDocument.Text = dc.ReadRegexDocument();
         }
     }
 }

@@ -78,7 +78,7 @@ namespace C_Regex.Tests
         {
             string output = Path.Combine(SrcFolder, "bin", "Debug");
             Assert.Contains("<html>", InFolder(output, () => new DocumentClass().ReadRegexInfo()));
-            Assert.Contains("IgnoreCase", InFolder(output, () => new DocumentClass().ReadRegexDocument1()));
+            Assert.Contains("IgnoreCase", InFolder(output, () => new DocumentClass().ReadRegexDocument()));
             Assert.Equal(File.ReadAllLines(Path.Combine(SrcFolder, "UserRegex.txt")).Length,
                 InFolder(output, () => new UserClass().GetUserRegexExpress()).Count);
         }
@@ -92,7 +92,7 @@ namespace C_Regex.Tests
             try
             {
                 Assert.Null(InFolder(working, () => new DocumentClass().ReadRegexInfo()));
-                Assert.Equal("文档丢失", InFolder(working, () => new DocumentClass().ReadRegexDocument1()));
+                Assert.Equal("文档丢失", InFolder(working, () => new DocumentClass().ReadRegexDocument()));
             }
             finally
             {
